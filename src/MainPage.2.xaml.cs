@@ -1,25 +1,15 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
-using System.Windows.Graphics;
 using System.Windows.Browser;
 using System.Diagnostics;
-using System.Windows.Controls.Data;
 using System.Resources;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using CameraDirectSetting_3371.Resources;
-using CameraDirectSetting_3371.Module.Gcommon;
-using CameraDirectSetting_3371.Module.Decoder;
-using CameraDirectSetting_3371.Module.WebPacket;
-using CameraDirectSetting_3371.Module.Packet;
-using CameraDirectSetting_3371.Module.Encoder;
 
 namespace CameraDirectSetting_3371
 {
-    [ScriptableType]
     public partial class MainPage :UserControl
     {
         /// <summary>

@@ -5,14 +5,9 @@ using System.Text;
 using System.Windows.Browser;
 namespace CameraDirectSetting_3371
 {
-    [ScriptableType]
     public partial class MainPage : UserControl
     {
         #region Value Define
-        public bool _PresetEdit = false;
-        string _xmldata;
-        public int PRESETINDEX = 0;
-        public string _TiltPulseString;
         #endregion
 
         #region Apply Value
@@ -380,7 +375,6 @@ namespace CameraDirectSetting_3371
         {
             System.Diagnostics.Debug.WriteLine("[STATEWRITE] : " + state);
         }
-        int tempp = 0;
         #region Convert Pulse Tilt 
 
            /// <summary>

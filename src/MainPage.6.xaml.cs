@@ -1,12 +1,9 @@
 using System;
 using System.Windows;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using System.Windows.Controls;
 using System.Linq;
 using System.Xml.XPath;
 using System.Windows.Browser;
-using System.Windows.Threading;
 using System.Diagnostics;
 using System.Text;
 

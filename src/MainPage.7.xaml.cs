@@ -8,7 +8,6 @@ using System.IO.IsolatedStorage;
 
 namespace CameraDirectSetting_3371
 {
-    [ScriptableType]
     public partial class MainPage : UserControl
     {
 
