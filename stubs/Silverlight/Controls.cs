@@ -9,7 +9,6 @@ namespace System.Windows.Controls
     public class SelectionChangedEventArgs : RoutedEventArgs { }
     public class TextChangedEventArgs : RoutedEventArgs { }
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
-    public delegate void TextChangedEventHandler(object sender, TextChangedEventArgs e);
 
     public abstract class Control : FrameworkElement
     {
@@ -64,20 +63,7 @@ namespace System.Windows.Controls
 
     public class TextBox : Control
     {
-        private string text = "";
-
-        public string Text
-        {
-            get { return text; }
-            set
-            {
-                if (value == text) return;
-                text = value;
-                TextChanged?.Invoke(this, new TextChangedEventArgs());
-            }
-        }
-
-        public event TextChangedEventHandler TextChanged;
+        public string Text { get; set; } = "";
     }
 }
 
