@@ -34,7 +34,6 @@ namespace HostPage
 
         public void Start(string initParams)
         {
-            presetPage = initParams.Split(',').Any(pair => pair.Split('=')[0].Trim() == "presetIndex");
             var functions = new Dictionary<string, Action>
             {
                 // As window.setTimeout would: one TestApplyinWeb once the current call has returned.
@@ -44,6 +43,7 @@ namespace HostPage
             };
             PluginHost.Start(initParams, functions, () => new App());
             Control = (MainPage)PluginHost.GetScriptableObject("DirectOSDSetupControl");
+            presetPage = Application.Current.Host.InitParams.ContainsKey("presetIndex");
         }
 
         /// <summary>Hands the camera's reply to the panel and has it fill its controls.</summary>
