@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Browser;
 using System.Xml;
+using System.Xml.Linq;
 using System.IO;
 
 namespace CameraDirectSetting_3371
@@ -19,8 +20,9 @@ namespace CameraDirectSetting_3371
             // element anywhere later in the document and never goes back. The code therefore
             // depends on the reply listing its elements in exactly this order. If an element is
             // missing, the search goes on past its own section and can take a same-named element
-            // from a later one.
-            using (XmlReader reader = XmlReader.Create(new StringReader(_xmldata)))
+            // from a later one. The reply is read indented, so that whitespace follows each element
+            // read and ReadToFollowing never skips an element the reader already rests on.
+            using (XmlReader reader = XmlReader.Create(new StringReader(XDocument.Parse(_xmldata, LoadOptions.PreserveWhitespace).ToString())))
             {
             System.Diagnostics.Debug.WriteLine("Get Direct OSD : " + _xmldata);
 

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
 using System.Xml;
+using System.Xml.Linq;
 
 
 namespace CameraDirectSetting_3371
@@ -21,7 +22,8 @@ namespace CameraDirectSetting_3371
         /// the order they are read here. If one is absent, the reader runs to the end of the
         /// document and every later lookup in this method fails, leaving those controls unchanged.
         /// If an element holds text that is not an integer, ReadElementContentAsInt throws, and the
-        /// controls set before it keep their new values.
+        /// controls set before it keep their new values. The reply is read indented, so that
+        /// ReadToFollowing never skips an element the reader already rests on.
         /// </summary>
         [ScriptableMember]
         public void GetPresetEditConfiguration()
@@ -29,7 +31,7 @@ namespace CameraDirectSetting_3371
             // Scratch value reused for the zoom, SSDR level and initial zoom readings.
             int value = 0;
             
-            using (XmlReader reader = XmlReader.Create(new StringReader(_xmldata)))
+            using (XmlReader reader = XmlReader.Create(new StringReader(XDocument.Parse(_xmldata, LoadOptions.PreserveWhitespace).ToString())))
             {
                 Debug.WriteLine("Get Preset Edit OSD : " + _xmldata);
 

@@ -37,12 +37,11 @@ namespace CameraDirectSetting_3371
                 builder.Append("<PanNorm>" + Convert.ToInt32(PTZCoorSlider_PANPOS.Value)*50 + "</PanNorm>\r\n");
                 builder.Append("<TiltReal>" + Convert.ToInt32(PTZCoorSlider_TILTPOS.Value)*100 + "</TiltReal>\r\n");
                 builder.Append("<TiltNorm>" + Convert.ToInt32(PTZCoorSlider_TILTPOS.Value)*50 + "</TiltNorm>\r\n");
-                // Zoom keeps one decimal instead of becoming an integer. A value of 2.34 rounds to
-                // 2.3 and is written as 230, though double arithmetic can leave a long fraction in
-                // the printed number. The same rounded value, as a string, is passed to
+                // Zoom keeps one decimal before scaling, unlike pan and tilt. A value of 2.34 rounds
+                // to 2.3 and is written as 230. The same rounded value, as a string, is passed to
                 // ZoomPulseCal for ZoomNorm.
-                builder.Append("<ZoomReal>" + Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1)*100 + "</ZoomReal>\r\n");
-                builder.Append("<ZoomNorm>" + ZoomPulseCal(Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1).ToString()) + "</ZoomNorm>\r\n");
+                builder.Append("<ZoomReal>" + Convert.ToInt32(Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1)*100) + "</ZoomReal>\r\n");
+                builder.Append("<ZoomNorm>" + ZoomPulseCal(Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1).ToString(System.Globalization.CultureInfo.InvariantCulture)) + "</ZoomNorm>\r\n");
                 // Focus is always written as Real 100 and Norm 0, whatever the form shows.
                 builder.Append("<FocusReal>" + 100 + "</FocusReal>\r\n");
                 builder.Append("<FocusNorm>" + 0 + "</FocusNorm>\r\n");

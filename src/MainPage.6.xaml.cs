@@ -48,7 +48,7 @@ namespace CameraDirectSetting_3371
                     strXmlBuilder.Append("<TiltNorm>" + _TiltPulseInit +"</TiltNorm>\r\n");
                     // Zoom keeps one decimal before scaling, unlike pan and tilt. For example,
                     // 2.46 rounds to 2.5 and gives ZoomReal 250.
-                    strXmlBuilder.Append("<ZoomReal>" + (Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1)*100) +"</ZoomReal>\r\n");
+                    strXmlBuilder.Append("<ZoomReal>" + Convert.ToInt32(Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1)*100) +"</ZoomReal>\r\n");
                     strXmlBuilder.Append("<ZoomNorm>" + _ZoomPulseInit +"</ZoomNorm>\r\n");
                     strXmlBuilder.Append("<FocusReal>" + 100 + "</FocusReal>\r\n");
                     strXmlBuilder.Append("<FocusNorm>" + 0 + "</FocusNorm>\r\n");
@@ -67,10 +67,10 @@ namespace CameraDirectSetting_3371
                     strXmlBuilder.Append("<PanNorm>" + (System.Convert.ToInt32(PTZCoorSlider_PANPOS.Value) * 50) + "</PanNorm>\r\n");                
                     strXmlBuilder.Append("<TiltReal>" + (System.Convert.ToInt32(PTZCoorSlider_TILTPOS.Value) * 100) +"</TiltReal>\r\n");
                     strXmlBuilder.Append("<TiltNorm>" + (System.Convert.ToInt32(PTZCoorSlider_TILTPOS.Value) * 50) + "</TiltNorm>\r\n");
-                    strXmlBuilder.Append("<ZoomReal>" + (Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1) * 100) +"</ZoomReal>\r\n");
-                    // The same one-decimal rounded zoom is passed as text to ZoomPulseCal, so the
-                    // string form follows the current culture's decimal separator.
-                    strXmlBuilder.Append("<ZoomNorm>" + ZoomPulseCal(Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1).ToString()) +"</ZoomNorm>\r\n");
+                    strXmlBuilder.Append("<ZoomReal>" + Convert.ToInt32(Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1) * 100) +"</ZoomReal>\r\n");
+                    // The same one-decimal rounded zoom is passed as text to ZoomPulseCal, written
+                    // with a '.' whatever the current culture, as ZoomPulseCal splits on it.
+                    strXmlBuilder.Append("<ZoomNorm>" + ZoomPulseCal(Math.Round(PTZCoorSlider_ZOOMPOS.Value, 1).ToString(System.Globalization.CultureInfo.InvariantCulture)) +"</ZoomNorm>\r\n");
                     strXmlBuilder.Append("<FocusReal>" + 100 + "</FocusReal>\r\n");
                     strXmlBuilder.Append("<FocusNorm>" + 0 + "</FocusNorm>\r\n");
                     strXmlBuilder.Append("</Position>\r\n");

@@ -430,10 +430,10 @@ namespace CameraDirectSetting_3371
             else
             {
                 this.WDRCombo_Mode.IsEnabled = true;
-                this.WDRCombo_Limit.IsEnabled = true;
-                this.blSlider_WDR_Level.IsEnabled = true;
-                this.WDRLevel_Decrease.IsEnabled = true;
-                this.WDRLevel_Increase.IsEnabled = true;
+                this.WDRCombo_Limit.IsEnabled = this.WDRCombo_Mode.SelectedIndex != 0;
+                this.blSlider_WDR_Level.IsEnabled = this.WDRCombo_Mode.SelectedIndex != 0;
+                this.WDRLevel_Decrease.IsEnabled = this.WDRCombo_Mode.SelectedIndex != 0;
+                this.WDRLevel_Increase.IsEnabled = this.WDRCombo_Mode.SelectedIndex != 0;
             }
 
             script.InvokeSelf();

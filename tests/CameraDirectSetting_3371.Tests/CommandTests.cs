@@ -46,6 +46,17 @@ namespace CameraDirectSetting_3371.Tests
             Assert.Equal(posX < 3 ? (videoType == "0" ? 3 : 2) : posX, slider.Value);
         }
 
+        [Theory]
+        [InlineData(Live, "GetImageSettingResponse.xml")]
+        [InlineData(Preset, "GetPTZPresetAttrResponse.xml")]
+        public void ReplyWithoutWhitespaceBetweenElementsLoadsLikeAnIndentedOne(string initParams, string file)
+        {
+            string reply = System.IO.File.ReadAllText(file);
+            string compact = System.Text.RegularExpressions.Regex.Replace(reply, @">\s+<", "><");
+
+            Assert.Equal(Start(initParams, reply).Posted, Start(initParams, compact).Posted);
+        }
+
         [Fact]
         public void ReplyWithANonIntegerThrowsAndKeepsWhatWasSetBefore()
         {
@@ -175,6 +186,27 @@ namespace CameraDirectSetting_3371.Tests
             Assert.Equal(("3", "6150", "2250", "817", "0"), (Tag(saved, "Index"), Tag(saved, "PanNorm"), Tag(saved, "TiltNorm"), Tag(saved, "ZoomNorm"), Tag(saved, "TestCmd")));
             Assert.DoesNotContain("<ImageOSD>", saved);
             Assert.Contains("</ImageSetting>\r\n<TestCmd>0</TestCmd>\r\n</SetPTZPresetAttr>", saved);
+        }
+
+        [Fact]
+        public void PresetZoomIsSentAsAnIntegerInACommaDecimalCulture()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var page = Start(Preset, PresetReply);
+                PluginHost.Slide(page.Find<Slider>("PTZCoorSlider_ZOOMPOS"), 2.3);
+                page.RunScheduled();
+                PluginHost.Click(page.Find<Image>("btn_ok_over"));
+
+                foreach (string sent in new[] { page.LastTest(), Assert.Single(page.Commands("SetDirectOSDCommand")) })
+                    Assert.Equal(("230", "759"), (Tag(sent, "ZoomReal"), Tag(sent, "ZoomNorm")));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

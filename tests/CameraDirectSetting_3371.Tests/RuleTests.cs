@@ -149,7 +149,7 @@ namespace CameraDirectSetting_3371.Tests
 
             PluginHost.Select(page.Find<ComboBox>("SpecialCombo_VPS"), 0);
             Assert.True(page.Find<ComboBox>("WDRCombo_Mode").IsEnabled);
-            Assert.True(page.Find<Slider>("blSlider_WDR_Level").IsEnabled);
+            Assert.False(page.Find<Slider>("blSlider_WDR_Level").IsEnabled);
         }
 
         [Fact]
