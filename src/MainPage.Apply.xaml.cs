@@ -330,9 +330,9 @@ namespace CameraDirectSetting_3371
         }
 
         /// <summary>
-        /// Callable from page script only for debug tracing. State 2 also increments tempp, which
-        /// counts how many times state 2 has arrived. Codes other than 1, 2, 11, 12, 21 and 22 all
-        /// log the 3 line.
+        /// Callable from page script only for debug tracing. State 2 also increments cntState2,
+        /// which counts how many times state 2 has arrived. Codes other than 1, 2, 11, 12, 21 and
+        /// 22 all log the 3 line.
         /// </summary>
         [ScriptableMember]
         public void STATE(int state)
@@ -344,8 +344,8 @@ namespace CameraDirectSetting_3371
             }
             else if (state == 2)
             {
-                tempp++;
-                System.Diagnostics.Debug.WriteLine("[STATE] : 2222222222222222222222222222222222222222222222222222222222222222222222222222  : " + tempp);
+                cntState2++;
+                System.Diagnostics.Debug.WriteLine("[STATE] : 2222222222222222222222222222222222222222222222222222222222222222222222222222  : " + cntState2);
             }
             else if (state == 11)
             {

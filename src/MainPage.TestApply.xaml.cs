@@ -25,10 +25,10 @@ namespace CameraDirectSetting_3371
             #region param build
             StringBuilder strXmlBuilder = new StringBuilder();
 
-            // tempcnt stops growing at 3, so it equals 1 only on the very first call. That is the
-            // one time the title is always taken straight from the text box.
-            if (tempcnt < 3) // for camera title
-                tempcnt++;
+            // cntTestApply stops growing at 3, so it equals 1 only on the very first call. That is
+            // the one time the title is always taken straight from the text box.
+            if (cntTestApply < 3) // for camera title
+                cntTestApply++;
 
             if (_PresetEdit) // if preset edit is True, this data is for change preset
             {
@@ -141,7 +141,7 @@ namespace CameraDirectSetting_3371
             // After the first call, the cached _latestCamTitle is resent unless _isCAMTITLECHANGE
             // is set. In that case the cache is refreshed from the box and the flag cleared, so a
             // change is picked up once.
-            if (tempcnt == 1)
+            if (cntTestApply == 1)
             {
                 // HtmlEncode escapes characters such as < and & in the free-typed title so they
                 // cannot break the XML element.

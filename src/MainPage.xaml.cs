@@ -96,8 +96,8 @@ namespace CameraDirectSetting_3371
                                             { 1729,1729,1729,1730,1730,1730,1731,1731,1731,1731 },
                                             { 1730,1730,1730,1730,1730,1730,1730,1730,1730,1730 } };
 
-        private int tempp = 0;
-        private int tempcnt = 0;
+        private int cntState2 = 0;
+        private int cntTestApply = 0;
         private int _TestApplyInitinPresetEdit = 0;
 
         private int cntBLCtop = 0;
