@@ -96,7 +96,7 @@ namespace CameraDirectSetting_3371
             builder.Append("<IrisMode>" + Math.Abs(exposureCombo_iris.SelectedIndex) + "</IrisMode>\r\n");
             // IrisLevel uses SelectedIndex without Math.Abs, so an empty combo sends -1 here.
             // IrisFNo is read from the same combo with Math.Abs and would send 1.
-            builder.Append("<IrisLevel>" + Convert.ToInt32(exposureTxt_IrisLevel.SelectedIndex) + "</IrisLevel>\r\n");
+            builder.Append("<IrisLevel>" + exposureTxt_IrisLevel.SelectedIndex + "</IrisLevel>\r\n");
             builder.Append("<ShutterMode>" + Math.Abs(exposureComboshutter_Mode.SelectedIndex) + "</ShutterMode>\r\n");
             builder.Append("<ShutterSpeed>" + Math.Abs(exposureCombo_shutter.SelectedIndex) + "</ShutterSpeed>\r\n");
             builder.Append("<AGCMode>" + Math.Abs(exposureComboAGC_Mode.SelectedIndex) + "</AGCMode>\r\n");
@@ -392,8 +392,7 @@ namespace CameraDirectSetting_3371
             }
             else
             {
-                string tiltstring = Convert.ToInt32(PTZCoorSlider_TILTPOS.Value).ToString() + _TiltPulseString;
-                return tiltstring;
+                return Convert.ToInt32(PTZCoorSlider_TILTPOS.Value).ToString() + _TiltPulseString;
             }
 
         }

@@ -271,9 +271,7 @@ namespace CameraDirectSetting_3371
 
                     if (reader.ReadToFollowing("CamTitlePosX"))
                     {
-                        int posX = 0;
-
-                        posX = reader.ReadElementContentAsInt();
+                        int posX = reader.ReadElementContentAsInt();
 
 
                         // InitParams is indexed by key, so the page must be hosted with a
@@ -324,11 +322,11 @@ namespace CameraDirectSetting_3371
                                 // Maximum of 28 - 5 + 1 = 24. Value is assigned before Maximum, so
                                 // a saved position larger than the new Maximum may be reduced by
                                 // the slider.
-                                specialcamtitleXSlider.Maximum = 28 - Convert.ToInt32(specialinput_title.Text.Length) + 1;
+                                specialcamtitleXSlider.Maximum = 28 - specialinput_title.Text.Length + 1;
                             }
                             else
                             {
-                                specialcamtitleXSlider.Maximum = 26 - Convert.ToInt32(specialinput_title.Text.Length) + 1;
+                                specialcamtitleXSlider.Maximum = 26 - specialinput_title.Text.Length + 1;
                             }
 
                         }

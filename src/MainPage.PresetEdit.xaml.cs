@@ -165,8 +165,7 @@ namespace CameraDirectSetting_3371
                             }
                             if (reader.ReadToFollowing("BLCLeft"))
                             {
-                                int sleft = reader.ReadElementContentAsInt();
-                                blTxt_BLCleft.Value = sleft;
+                                blTxt_BLCleft.Value = reader.ReadElementContentAsInt();
                             }
                             if (reader.ReadToFollowing("BLCRight"))
                             {
@@ -297,9 +296,7 @@ namespace CameraDirectSetting_3371
                             }
                             if (reader.ReadToFollowing("CamTitlePosX"))
                             {
-                                int titleXvalue = 0;
-                                
-                                titleXvalue = reader.ReadElementContentAsInt();
+                                int titleXvalue = reader.ReadElementContentAsInt();
 
                                 // A VideoType containing "0" gives a 3..28 column range. Any other
                                 // VideoType gives 2..26.
@@ -344,11 +341,11 @@ namespace CameraDirectSetting_3371
                                     {
                                         // The last start column still fits the whole title, e.g.
                                         // with 10 characters the maximum is 28 - 10 + 1 = 19.
-                                        specialcamtitleXSlider.Maximum = (double)(28 - Convert.ToInt32(specialinput_title.Text.Length) + 1);
+                                        specialcamtitleXSlider.Maximum = 28 - specialinput_title.Text.Length + 1;
                                     }
                                     else
                                     {
-                                        specialcamtitleXSlider.Maximum = (double)(26 - Convert.ToInt32(specialinput_title.Text.Length) + 1);
+                                        specialcamtitleXSlider.Maximum = 26 - specialinput_title.Text.Length + 1;
                                     }
                                 }
                             }
@@ -449,8 +446,6 @@ namespace CameraDirectSetting_3371
                             }
                             if (reader.ReadToFollowing("InitZoomPos"))
                             {
-                                value = 0;
-                                
                                 value = reader.ReadElementContentAsInt();
                                 System.Diagnostics.Debug.WriteLine("[InitZoomPos] : " + value);
                                 Focus_Zoom_POS_Init_Combo.SelectedIndex = value;
@@ -481,14 +476,12 @@ namespace CameraDirectSetting_3371
         /// </summary>
         public int ParseFirstValue(int param)
         {
-            string temp = "";
+            string temp = param.ToString();
             string retTemp = "";
-            temp = param.ToString();
 
             if (param < 0)
             {
-                int len = temp.Length;
-                switch (len)
+                switch (temp.Length)
                 {
                     // The four characters are the sign and three digits, so the first two
                     // characters are the sign plus the leading digit.
@@ -532,15 +525,10 @@ namespace CameraDirectSetting_3371
         public int CalMinMaxBLC(String Direction,String MaxorMin)
         {
             int retValue = 0;
-            int iTop = 0;
-            int iBottom = 0;
-            int iLeft = 0;
-            int iRight = 0;
-            
-            iTop = Convert.ToInt32(blTxt_BLCtop.Value);
-            iBottom = Convert.ToInt32(blTxt_BLCbottom.Value);
-            iLeft = Convert.ToInt32(blTxt_BLCleft.Value);
-            iRight = Convert.ToInt32(blTxt_BLCright.Value);
+            int iTop = Convert.ToInt32(blTxt_BLCtop.Value);
+            int iBottom = Convert.ToInt32(blTxt_BLCbottom.Value);
+            int iLeft = Convert.ToInt32(blTxt_BLCleft.Value);
+            int iRight = Convert.ToInt32(blTxt_BLCright.Value);
            
             MaxorMin = MaxorMin.ToUpper();
 
@@ -702,7 +690,6 @@ namespace CameraDirectSetting_3371
 		private int ZoomPulseCal(String param)
 		{
 			String[] strSplit = new String[2];
-			int[] x = new int[2];
 			char[] delimiter = new char[] { '.' };
 			int i= 0;
 

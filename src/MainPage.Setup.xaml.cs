@@ -25,7 +25,7 @@ namespace CameraDirectSetting_3371
             {
                 _PresetEdit = true;
                 ////Application.Current.Host.InitParams["presetIndex"]는 string이므로 파싱해줘야한다.
-                PRESETINDEX = Convert.ToInt32(Application.Current.Host.InitParams["presetIndex"].ToString());
+                PRESETINDEX = Convert.ToInt32(Application.Current.Host.InitParams["presetIndex"]);
                 Debug.WriteLine("Preset INDEX DETECTED");
 
             }
@@ -368,7 +368,6 @@ namespace CameraDirectSetting_3371
         {
             if (word == "")
                 return "";
-            string output;
             //맨앞만 대문자로 바꿔주고 나머지 소문자로 바꾸어준다.
             string fChar = word.Substring(0, 1);
             // Takes everything after the first character; for a one-letter word this is an empty
@@ -379,10 +378,7 @@ namespace CameraDirectSetting_3371
 
             // ToUpper and ToLower follow the current culture, so the casing result can differ
             // between the languages the page is shown in.
-            output =fChar.ToUpper() + rChars.ToLower();
-
-
-            return output;
+            return fChar.ToUpper() + rChars.ToLower();
 
         }
 

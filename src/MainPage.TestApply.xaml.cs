@@ -125,7 +125,7 @@ namespace CameraDirectSetting_3371
             strXmlBuilder.Append("<IrisMode>" + Math.Abs(exposureCombo_iris.SelectedIndex) + "</IrisMode>\r\n");// 0,1 only
             // Unlike its neighbours, IrisLevel is not wrapped in Math.Abs. A combo with no
             // selection sends -1 here, while IrisFNo from the same combo sends 1.
-            strXmlBuilder.Append("<IrisLevel>" + Convert.ToInt32(exposureTxt_IrisLevel.SelectedIndex) + "</IrisLevel>\r\n");
+            strXmlBuilder.Append("<IrisLevel>" + exposureTxt_IrisLevel.SelectedIndex + "</IrisLevel>\r\n");
             strXmlBuilder.Append("<ShutterMode>" + Math.Abs(exposureComboshutter_Mode.SelectedIndex) + "</ShutterMode>\r\n");
             strXmlBuilder.Append("<ShutterSpeed>" + Math.Abs(exposureCombo_shutter.SelectedIndex) + "</ShutterSpeed>\r\n");
             strXmlBuilder.Append("<AGCMode>" + Math.Abs(exposureComboAGC_Mode.SelectedIndex) + "</AGCMode>\r\n");
@@ -173,9 +173,7 @@ namespace CameraDirectSetting_3371
 
             // The InitParams indexer throws KeyNotFoundException when the plugin was started
             // without a "culture" parameter.
-            String getCurrentLanguage = System.Windows.Application.Current.Host.InitParams["culture"];
-
-            strXmlBuilder.Append("<DispLang>" + ConvertLanguage(getCurrentLanguage) + "</DispLang>\r\n");
+            strXmlBuilder.Append("<DispLang>" + ConvertLanguage(System.Windows.Application.Current.Host.InitParams["culture"]) + "</DispLang>\r\n");
 
             strXmlBuilder.Append("<DIS>" + Math.Abs(SpecialCombo_DIS.SelectedIndex) + "</DIS>\r\n");
             strXmlBuilder.Append("<VPS>" + Math.Abs(SpecialCombo_VPS.SelectedIndex) + "</VPS>\r\n");
@@ -275,7 +273,6 @@ namespace CameraDirectSetting_3371
             #region final param
             // The page function is invoked with no arguments, so the command reaches the page only
             // through _xmldata. It has to be assigned before the Invoke call.
-            _xmldata = "";
             _xmldata = strXmlBuilder.ToString();
             System.Diagnostics.Debug.WriteLine("[TESTSET] : [LENGTH] : " + _xmldata.Length + "  " + _xmldata);
             #endregion

@@ -66,8 +66,6 @@ namespace CameraDirectSetting_3371
         /// </summary>
         ScriptObject script = (ScriptObject)HtmlPage.Window.GetProperty("settimeout");
 
-        private int _tempShutterSpeed = 0;
-
         private string _latestCamTitle = "";
 
         /// <summary>
@@ -130,7 +128,7 @@ namespace CameraDirectSetting_3371
                 _PresetEdit = true;
                 // Convert.ToInt32 throws on a non-numeric "presetIndex" value, so a malformed init
                 // parameter stops construction before the object is registered for script.
-                PRESETINDEX = System.Convert.ToInt32(Application.Current.Host.InitParams["presetIndex"].ToString());
+                PRESETINDEX = System.Convert.ToInt32(Application.Current.Host.InitParams["presetIndex"]);
 
                 Debug.WriteLine("Preset Edit TRue YYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYYY  " + _PresetEdit.ToString());
             }
