@@ -7,9 +7,6 @@ namespace CameraDirectSetting_3371
 {
     public partial class MainPage : UserControl
     {
-        #region Value Define
-        #endregion
-
         #region Apply Value
         /// <summary>
         /// Builds one XML command from the current form values and stores it in _xmldata, then
@@ -233,7 +230,7 @@ namespace CameraDirectSetting_3371
 
         #endregion
 
-        #region ConvetLanguage
+        #region ConvertLanguage
         /// <summary>
         /// Maps a culture name to the camera's display-language index, from 0 to 20. The match is
         /// exact and case-sensitive, so "en-us" or "ko" fall through to 0, as does null.

@@ -16,7 +16,7 @@ namespace CameraDirectSetting_3371
         /// Runs before SetText reads _PresetEdit, since SetText only fills the preset coordinate
         /// labels when this method has already set the flag.
         /// </summary>
-        private void FocusTabVisibility()//#10. check if preset edit page들어왔는지
+        private void FocusTabVisibility()// check if preset edit page들어왔는지
         {
             
             // The host page passes presetIndex only when a preset is being edited, so the mere
